@@ -62,7 +62,7 @@ public class settingsScript_Ram : MonoBehaviour {
 		soundofficon.pixelInset= new Rect(0,0,Screen.width*0.1f,Screen.width*0.1f);
 		(soundofficon).transform.position= new Vector3(-1.16f,0.45f,0.2f);
 		// Only one sound icon ends up on-screen. The other is moved to a negative x, out of view.
-		if(!mute.mute1)
+		if(!SoundControl.bMute)
 			iTween.MoveTo((soundofficon).gameObject,iTween.Hash("x",0.7f,"delay",1f,"easeType','easeOutBack"));
 		else
 			iTween.MoveTo((soundofficon).gameObject,iTween.Hash("x",-1.16f,"delay",1f,"easeType','easeOutBack"));
@@ -72,7 +72,7 @@ public class settingsScript_Ram : MonoBehaviour {
 		(soundonicon).transform.position= new Vector3(-1.56f,0.6f,0.2f);
 		// When unmuted, the "soundon" icon goes to -0.56, off-screen. When muted, it comes in to
 		// 0.16.
-		if(!mute.mute1)
+		if(!SoundControl.bMute)
 			iTween.MoveTo((soundonicon).gameObject,iTween.Hash("x",-0.56f,"delay",1f,"easeType','easeOutBack"));
 		else
 			iTween.MoveTo((soundonicon).gameObject,iTween.Hash("x",0.16f,"delay",1f,"easeType','easeOutBack"));
@@ -87,15 +87,15 @@ public class settingsScript_Ram : MonoBehaviour {
 		if((soundofficon).GetScreenRect().Contains(Input.mousePosition)){
 				(soundofficon).transform.position=new Vector3(-0.56f,0.6f,0.2f);
 				(soundonicon).transform.position=new Vector3(0.7f,0.45f,0.2f);
-				// mute.mute1 is static and AudioListener.volume is global, so the choice carries
+				// SoundControl.bMute is static and AudioListener.volume is global, so the choice carries
 				// into later scenes.
-				mute.mute1=false;
+				SoundControl.bMute=false;
 				AudioListener.volume=1;
 			}
 		else if((soundonicon).GetScreenRect().Contains(Input.mousePosition)){
 				(soundofficon).transform.position=new Vector3(0.7f,0.45f,0.2f);
 				(soundonicon).transform.position=new Vector3(-0.56f,0.6f,0.2f);
-				mute.mute1=true;
+				SoundControl.bMute=true;
 				AudioListener.volume=0;
 		}
 		if((backbtn).GetScreenRect().Contains(Input.mousePosition)){

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class swipe1 : MonoBehaviour {
+public class changetexture : MonoBehaviour {
 	public	GUITexture gear;
 	public	GUITexture gearset;
 	private	bool isclicked = false;
