@@ -59,6 +59,7 @@ public static class Scenes
 		for (int i = 1; i <= 5; i++)
 			Add<RotateTruck>("truck" + i, select.Bikes).transform.localPosition = new Vector3(30 * (i - 1), 0, 0);
 		Add<carRevolveAnim>("turntable").y = 1;
+		Add<selectedBikeData>("selectedBikeData");
 	}
 
 	static void LevelComplete()
