@@ -24,52 +24,7 @@ public static class Host
 		string output = "";
 		try
 		{
-			switch (w.FirstOrDefault())
-			{
-				case "load":
-					Application.LoadLevel(w[1]);
-					break;
-				case "click":
-					Click(w[1], w.ElementAtOrDefault(2));
-					break;
-				case "tap":
-					Input.mousePosition = w.Length > 2 ? Point(w[1], w[2]) : Centre(Find(w[1]).GetComponent<GUITexture>().GetScreenRect());
-					Input.SetKey(KeyCode.Mouse0, true);
-					Engine.Step();
-					Input.SetKey(KeyCode.Mouse0, false);
-					break;
-				case "hold":
-				case "press":
-					Input.SetKey(Enum.Parse<KeyCode>(w[1], true), true);
-					if (w[0] == "hold")
-						break;
-					Engine.Step();
-					goto case "release";
-				case "release":
-					Input.SetKey(Enum.Parse<KeyCode>(w[1], true), false);
-					break;
-				case "mouse":
-					Input.mousePosition = Point(w[1], w[2]);
-					break;
-				case "touch":
-					Input.touches = new[] { new Touch { position = Point(w[1], w[2]), phase = Enum.Parse<TouchPhase>(w[3], true) } };
-					break;
-				case "send":
-					Find(w[1]).SendMessage(w[2]);
-					break;
-				case "hit":
-					Find(w[1]).SendMessage("OnCollisionEnter", new Collision { gameObject = Find(w[2]) });
-					break;
-				case "frames":
-					for (int i = 1; i < int.Parse(w[1]); i++)
-						Engine.Step();
-					break;
-				case "show":
-					output = w.Length > 1 ? Show(Find(w[1])) : Show();
-					break;
-				default:
-					return "unknown command: " + command + "\n";
-			}
+			Engine.Handle(() => output = Command(w));
 		}
 		catch (Exception e)
 		{
@@ -77,6 +32,56 @@ public static class Host
 		}
 		Engine.Step();
 		return output;
+	}
+
+	static string Command(string[] w)
+	{
+		switch (w.FirstOrDefault())
+		{
+			case "load":
+				Application.LoadLevel(w[1]);
+				break;
+			case "click":
+				Click(w[1], w.ElementAtOrDefault(2));
+				break;
+			case "tap":
+				Input.mousePosition = w.Length > 2 ? Point(w[1], w[2]) : Centre(Find(w[1]).GetComponent<GUITexture>().GetScreenRect());
+				Input.SetKey(KeyCode.Mouse0, true);
+				Engine.Step();
+				Input.SetKey(KeyCode.Mouse0, false);
+				break;
+			case "hold":
+			case "press":
+				Input.SetKey(Enum.Parse<KeyCode>(w[1], true), true);
+				if (w[0] == "hold")
+					break;
+				Engine.Step();
+				goto case "release";
+			case "release":
+				Input.SetKey(Enum.Parse<KeyCode>(w[1], true), false);
+				break;
+			case "mouse":
+				Input.mousePosition = Point(w[1], w[2]);
+				break;
+			case "touch":
+				Input.touches = new[] { new Touch { position = Point(w[1], w[2]), phase = Enum.Parse<TouchPhase>(w[3], true) } };
+				break;
+			case "send":
+				Find(w[1]).SendMessage(w[2]);
+				break;
+			case "hit":
+				Find(w[1]).SendMessage("OnCollisionEnter", new Collision { gameObject = Find(w[2]) });
+				break;
+			case "frames":
+				for (int i = 1; i < int.Parse(w[1]); i++)
+					Engine.Step();
+				break;
+			case "show":
+				return w.Length > 1 ? Show(Find(w[1])) : Show();
+			default:
+				return "unknown command: " + string.Join(" ", w) + "\n";
+		}
+		return "";
 	}
 
 	// An active object of that name, else an inactive one.
