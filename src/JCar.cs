@@ -13,6 +13,7 @@ public class JCar : MonoBehaviour
 	public float engineTorque = 600;
 	public float maxRPM = 3500;
 	public float maxSteerAngle = 30;
+	public float brakeTorque = 3000;
 	/// <summary>
 	/// Null or active means keyboard steering.
 	/// </summary>
@@ -32,12 +33,14 @@ public class JCar : MonoBehaviour
 			CurrentGear--;
 	}
 
-	public void HandleMotor(float steer, float throttle)
+	public void HandleMotor(float steer, float throttle, bool brake)
 	{
 		frontLeft.steerAngle = frontRight.steerAngle = steer * maxSteerAngle;
 		// The rear wheels drive; the engine turns at their speed times the gear ratio.
 		MotorRPM = (rearLeft.rpm + rearRight.rpm) / 2 * gearRatios[CurrentGear];
-		float torque = MotorRPM > maxRPM ? 0 : throttle * engineTorque * gearRatios[CurrentGear];
+		// Braking holds every wheel and gives no drive.
+		float torque = brake || MotorRPM > maxRPM ? 0 : throttle * engineTorque * gearRatios[CurrentGear];
 		rearLeft.motorTorque = rearRight.motorTorque = torque;
+		frontLeft.brakeTorque = frontRight.brakeTorque = rearLeft.brakeTorque = rearRight.brakeTorque = brake ? brakeTorque : 0;
 	}
 }

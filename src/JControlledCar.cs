@@ -112,6 +112,7 @@ public class JControlledCar : JCar
 	{
 		isaccelarate= multitouch.accelG;
 		isbrake  = multitouch.deAccelG;
+		steeringangle = steering.angle;
 		isreverse=changetexture.swipegear;
 		ispark=changetexture.park;
 		timeseconds = -newsmoothfollow.roundedRestSeconds;
@@ -169,7 +170,7 @@ public class JControlledCar : JCar
 		if (CurrentGear == 0) _hey*=-1;
 		}
 		
-		HandleMotor(_vey, _hey);
+		HandleMotor(_vey, _hey, isbrake);
 		if (showStart)
 		{
 			GetComponent<Rigidbody>().isKinematic = true;	

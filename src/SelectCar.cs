@@ -105,8 +105,18 @@ public class SelectCar : MonoBehaviour
 
         if (mGames.GetScreenRect().Contains(position))
         {
+            Application.OpenURL("http://www.y8.com/?utm_source=" + Y8Logo.domainName + "&utm_medium=g_moregames&utm_campaign=Uphill_3D");
         }
 
+    }
+
+    /// <summary>
+    /// Drives the shown truck, truck1 to truck5, in the level chosen before.
+    /// </summary>
+    public void PlayButton()
+    {
+        selectedBikeData.selectedbike = "truck" + (clickCount + 1);
+        Application.LoadLevel("LEVEL" + JControlledCar.currentlevel);
     }
 
     void OnGUI()

@@ -25,9 +25,11 @@ public class changetexture : MonoBehaviour {
 void  Update (){	
 	
 	if(pos1.y - pos2.y > 10){
+		swipegear=true;
 	}
 	
 		if(pos1.y - pos2.y < -10){
+		swipegear=false;
 	}print("park"+park);}
 	
 	void  OnMouseDown (){

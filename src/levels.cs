@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class levels : MonoBehaviour {
 	/// <summary>
-	/// Highest level reached. The buttons only read it here.
+	/// Highest level reached, from the saved unlock count.
 	/// </summary>
 	private int levelcompletecheck1;
 	// Use this for initialization
 	void  Start (){
-		
+		levelcompletecheck1 = PlayerPrefs.GetInt("mc_unlocks");
 	}
 
 	// Update is called once per frame

@@ -65,11 +65,10 @@ public class multi : MonoBehaviour
                 }
             }
 
-            else if (touch.phase == TouchPhase.Began && rotating)
+            else if (touch.phase == TouchPhase.Moved && rotating)
             {
-
-
-
+                guiMouse = touch.position;
+                guiMouse.y = Screen.height - guiMouse.y;
                 Vector2 offset = guiMouse - pivot;
                 angle = (Mathf.Atan2(offset.y, offset.x) - initialMouseAngle) * Mathf.Rad2Deg;
                 print("value of angle" + angle);

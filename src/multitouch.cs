@@ -55,20 +55,21 @@ public class multitouch : MonoBehaviour {
 	{
 		Input.multiTouchEnabled = true;
 
-		if(Input.GetKey(KeyCode.UpArrow))
+		// The keys act on their edges, so the on-screen pedals hold the flags between them.
+		if(Input.GetKeyDown(KeyCode.UpArrow))
 		{
 			accelG = true;
 		}
-		else
+		else if(Input.GetKeyUp(KeyCode.UpArrow))
 		{
 			accelG = false;
 		}
 		
-		if(Input.GetKey(KeyCode.DownArrow))
+		if(Input.GetKeyDown(KeyCode.DownArrow))
 		{
 			deAccelG = true;
 		}
-		else
+		else if(Input.GetKeyUp(KeyCode.DownArrow))
 		{
 			deAccelG = false;
 		}

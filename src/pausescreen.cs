@@ -40,6 +40,7 @@ public class pausescreen : MonoBehaviour {
 
 	public void MoreGamesButton ()
 	{
+		Application.OpenURL("http://www.y8.com/?utm_source=" + Y8Logo.domainName + "&utm_medium=g_moregames&utm_campaign=Uphill_3D");
 	}
 
 }

@@ -142,7 +142,8 @@ public class settings : MonoBehaviour {
 		//Press Buttons
 		if( resetbutton.GetScreenRect().Contains(position) )
 		{
-			
+			PlayerPrefs.DeleteAll();
+			PlayerPrefs.Save();
 		}
 		// Checked every frame while held, so the tint only shows for the frame before the scene
 		// changes.

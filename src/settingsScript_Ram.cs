@@ -105,7 +105,8 @@ public class settingsScript_Ram : MonoBehaviour {
 		}
 		if((resetbtn).GetScreenRect().Contains(Input.mousePosition))
 		{
-		
+			PlayerPrefs.DeleteAll();
+			PlayerPrefs.Save();
 		}
 		if((ratebtnn).GetScreenRect().Contains(Input.mousePosition)){
 		Application.OpenURL ("");
