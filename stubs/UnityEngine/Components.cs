@@ -87,9 +87,10 @@ namespace UnityEngine
 	{
 		public bool isKinematic;
 		public float drag, angularDrag;
-		public Vector3 centerOfMass, velocity;
+		public Vector3 centerOfMass, velocity, angularVelocity;
 
-		public void AddRelativeTorque(Vector3 torque) { }
+		// Turns the body for one physics step, with unit mass.
+		public void AddRelativeTorque(Vector3 torque) => angularVelocity += transform.rotation * torque * Time.deltaTime;
 	}
 
 	public class Collision

@@ -1,0 +1,40 @@
+using UnityEngine;
+using Xunit;
+
+public class SettingsTests : GameTest
+{
+	[Fact]
+	public void SoundIconsMuteAndUnmuteInStepWithTheMenu()
+	{
+		SoundControl.bMute = false;
+		Run("load settings", "frames 150", "tap 950 380");
+		Assert.False(SoundControl.bMute);
+		Assert.Equal(0.7f, Host.Find("soundon").transform.position.x);
+		Run("tap 950 380");
+		Assert.True(SoundControl.bMute);
+		Assert.Equal(0, AudioListener.volume);
+		Run("tap 600 50");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(Host.Find("soundOff").activeSelf);
+	}
+
+	[Fact]
+	public void SettingsResetClearsProgressAndRateOpensItsLink()
+	{
+		PlayerPrefs.SetInt("mc_unlocks", 5);
+		Run("load settings", "frames 150", "tap 300 380");
+		Assert.Empty(PlayerPrefs.values);
+		Run("tap 1150 680");
+		Assert.Equal("", Application.openedURL);
+	}
+
+	[Fact]
+	public void OptionsResetClearsProgressAndHomeGoesToTheMenu()
+	{
+		PlayerPrefs.SetInt("mc_unlocks", 5);
+		Run("load options", "tap reset");
+		Assert.Empty(PlayerPrefs.values);
+		Run("tap home");
+		Assert.Equal("Menu", Application.loadedLevelName);
+	}
+}
