@@ -100,7 +100,6 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
 	}
 
 	public struct RaycastHit
@@ -140,7 +139,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Ray ScreenPointToRay(Vector3 position) => new Ray { origin = position, direction = Vector3.forward };
+		public Ray ScreenPointToRay(Vector3 position) => new Ray();
 		public Vector3 WorldToScreenPoint(Vector3 position) => position;
 		public Vector3 ScreenToWorldPoint(Vector3 position) => position;
 	}

@@ -1,5 +1,5 @@
 // Plain stand-in for the Unity engine API: input, which the host sets, with only the members the
-// game, its host and its tests call. Mouse buttons are the keys Mouse0, Mouse1 and Mouse2.
+// game, its host and its tests call. The left mouse button is the key Mouse0.
 using System;
 using System.Collections.Generic;
 
@@ -7,12 +7,12 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None, A, C, D, S, W, UpArrow, DownArrow, LeftArrow, RightArrow, Escape, Delete, Mouse0, Mouse1, Mouse2
+		A, C, D, S, W, UpArrow, DownArrow, LeftArrow, RightArrow, Escape, Delete, Mouse0
 	}
 
 	public enum TouchPhase
 	{
-		Began, Moved, Stationary, Ended, Canceled
+		Began, Moved, Ended
 	}
 
 	public struct Touch

@@ -35,7 +35,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DontDestroyOnLoad(Object obj) => ((obj as Component)?.gameObject ?? (GameObject)obj).kept = true;
+		public static void DontDestroyOnLoad(Object obj) => ((GameObject)obj).kept = true;
 
 		// Copies the object with its children and components; fields that point into the copied
 		// hierarchy are pointed at the copies.
@@ -115,7 +115,6 @@ namespace UnityEngine
 		{
 			var copy = (GameObject)Clone();
 			map[this] = copy;
-			copy.kept = false;
 			Engine.objects.Add(copy);
 			copy.components = components.Select(c => (Component)(map[c] = c.Clone())).ToList();
 			transform.children.ForEach(c => c.gameObject.Copy(map));
@@ -173,7 +172,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public Transform FindChild(string name) => children.FirstOrDefault(c => c.name == name);
 
@@ -189,7 +187,7 @@ namespace UnityEngine
 			set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
 		}
 
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 up => rotation * Vector3.up;
 
 		public Vector3 TransformPoint(Vector3 point) => position + rotation * Vector3.Scale(Scale(), point);
@@ -202,7 +200,7 @@ namespace UnityEngine
 
 		Vector3 Scale() => parent == null ? localScale : Vector3.Scale(parent.Scale(), localScale);
 
-		public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
+		public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
 		public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position, Vector3.up);
 	}
 

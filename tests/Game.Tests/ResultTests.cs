@@ -34,12 +34,13 @@ public class ResultTests : GameTest
 	}
 
 	[Fact]
-	public void ReplayingAnEarlyLevelNeverRelocks()
+	public void ReplayingAnEarlyLevelNeverRelocksAndNextGoesToTheTruckChoice()
 	{
 		MenuScript_Ram.mc_unlocks = 6;
 		JControlledCar.currentlevel = 2;
-		Run("load levelcomplete");
+		Run("load levelcomplete", "click NextButton");
 		Assert.Equal(6, MenuScript_Ram.mc_unlocks);
+		Assert.Equal("truckUpgrade", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -57,33 +58,19 @@ public class ResultTests : GameTest
 		Assert.Equal("", PlayerPrefs.GetString("localsave"));
 	}
 
-	[Fact]
-	public void LevelCompleteButtonsLeadOn()
+	[Theory]
+	[InlineData("levelcomplete")]
+	[InlineData("levelfail")]
+	public void ResultScreenButtonsLeadOn(string scene)
 	{
 		LevelFailScript_Ram.resetLevel = "LEVEL3";
-		Run("load levelcomplete", "click MoreGamesButton");
-		Assert.Contains("utm_medium=g_moregames", Application.openedURL);
-		Run("click NextButton");
-		Assert.Equal("truckUpgrade", Application.loadedLevelName);
-		Run("load levelcomplete", "click ReplayButton");
-		Assert.Equal("LEVEL3", Application.loadedLevelName);
-		Run("load levelcomplete", "click HomeButton");
-		Assert.Equal("Menu", Application.loadedLevelName);
-		Run("load levelcomplete", "press Escape");
-		Assert.Equal("Menu", Application.loadedLevelName);
-	}
-
-	[Fact]
-	public void LevelFailButtonsLeadOn()
-	{
-		LevelFailScript_Ram.resetLevel = "LEVEL5";
-		Run("load levelfail", "click MoreGamesButton");
+		Run("load " + scene, "click MoreGamesButton");
 		Assert.Contains("utm_medium=g_moregames", Application.openedURL);
 		Run("click ReplayButton");
-		Assert.Equal("LEVEL5", Application.loadedLevelName);
-		Run("load levelfail", "click HomeButton");
+		Assert.Equal("LEVEL3", Application.loadedLevelName);
+		Run("load " + scene, "click HomeButton");
 		Assert.Equal("Menu", Application.loadedLevelName);
-		Run("load levelfail", "press Escape");
+		Run("load " + scene, "press Escape");
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 }
