@@ -87,8 +87,8 @@ public class settingsScript_Ram : MonoBehaviour {
 		if((soundofficon).GetScreenRect().Contains(Input.mousePosition)){
 				(soundofficon).transform.position=new Vector3(-0.56f,0.6f,0.2f);
 				(soundonicon).transform.position=new Vector3(0.7f,0.45f,0.2f);
-				// SoundControl.bMute is static and AudioListener.volume is global, so the choice carries
-				// into later scenes.
+				// SoundControl.bMute is static and AudioListener.volume is global, so the choice
+				// carries into later scenes.
 				SoundControl.bMute=false;
 				AudioListener.volume=1;
 			}
