@@ -206,6 +206,9 @@ public class LevelCompleteScript_Ram : MonoBehaviour {
 	
 	public void ReplayButton()
 	{
+		// Start advanced the level for the Next button; the replay is the level just finished.
+		if (showNext)
+			JControlledCar.currentlevel--;
 		// Scene name stored by the fail screen's static field.
 		Application.LoadLevel(LevelFailScript_Ram.resetLevel);
 	}

@@ -8,10 +8,15 @@ public class ResultTests : GameTest
 	public void SampleSessionEndsWithLevelOnePaidAndLevelTwoOpen()
 	{
 		multitouch.helpDisplayed = false;
-		string shown = Run("load Menu", "click PlayLocal", "click LoadLevel 1", "click PlayButton", "click CloseHelp",
-			"hold UpArrow", "frames 50", "hit Destination truck1(Clone)", "show");
+		Run("load Menu", "click PlayLocal", "click LoadLevel 1", "click PlayButton", "click CloseHelp", "hold UpArrow", "frames 50");
+		Assert.False(Host.Find("help").activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Get<JControlledCar>("truck1(Clone)").rearLeft.motorTorque > 0);
+		string shown = Run("hit Destination truck1(Clone)", "show");
 		Assert.StartsWith("scene levelcomplete money 1000 unlocks 2 level 2", shown);
 		Assert.Contains("localsave=1000,2,0,0,0,0,", shown);
+		// A replay after the win is paid and unlocked as the same level.
+		Assert.StartsWith("scene levelcomplete money 2000 unlocks 2 level 2", Run("click ReplayButton", "hit Destination truck1(Clone)", "show"));
 	}
 
 	[Theory]
