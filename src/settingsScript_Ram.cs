@@ -62,7 +62,7 @@ public class settingsScript_Ram : MonoBehaviour {
 		soundofficon.pixelInset= new Rect(0,0,Screen.width*0.1f,Screen.width*0.1f);
 		(soundofficon).transform.position= new Vector3(-1.16f,0.45f,0.2f);
 		// Only one sound icon ends up on-screen. The other is moved to a negative x, out of view.
-		if(!SoundControl.bMute)
+		if(SoundControl.bMute)
 			iTween.MoveTo((soundofficon).gameObject,iTween.Hash("x",0.7f,"delay",1f,"easeType','easeOutBack"));
 		else
 			iTween.MoveTo((soundofficon).gameObject,iTween.Hash("x",-1.16f,"delay",1f,"easeType','easeOutBack"));
@@ -70,9 +70,9 @@ public class settingsScript_Ram : MonoBehaviour {
 		soundonicon = GameObject.Find("soundon").GetComponent<GUITexture>();
 		soundonicon.pixelInset= new Rect(0,0,Screen.width*0.1f,Screen.width*0.1f);
 		(soundonicon).transform.position= new Vector3(-1.56f,0.6f,0.2f);
-		// When unmuted, the "soundon" icon goes to -0.56, off-screen. When muted, it comes in to
+		// When muted, the "soundon" icon goes to -0.56, off-screen. When unmuted, it comes in to
 		// 0.16.
-		if(!SoundControl.bMute)
+		if(SoundControl.bMute)
 			iTween.MoveTo((soundonicon).gameObject,iTween.Hash("x",-0.56f,"delay",1f,"easeType','easeOutBack"));
 		else
 			iTween.MoveTo((soundonicon).gameObject,iTween.Hash("x",0.16f,"delay",1f,"easeType','easeOutBack"));

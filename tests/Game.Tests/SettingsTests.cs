@@ -6,16 +6,17 @@ public class SettingsTests : GameTest
 	[Fact]
 	public void SoundIconsMuteAndUnmuteInStepWithTheMenu()
 	{
+		// One tap on the icon shown switches the sound: "soundon" at x 0.16 unmuted, "soundoff_icon" at 0.7 muted.
 		SoundControl.bMute = false;
-		Run("load settings", "frames 150", "tap 950 380");
-		Assert.False(SoundControl.bMute);
-		Assert.Equal(0.7f, Host.Find("soundon").transform.position.x);
-		Run("tap 950 380");
+		Run("load settings", "frames 150", "tap 268 496");
 		Assert.True(SoundControl.bMute);
 		Assert.Equal(0, AudioListener.volume);
 		Run("tap 600 50");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.True(Host.Find("soundOff").activeSelf);
+		Run("load settings", "frames 150", "tap 950 380");
+		Assert.False(SoundControl.bMute);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]
