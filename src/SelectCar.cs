@@ -47,7 +47,7 @@ public class SelectCar : MonoBehaviour
 
                 // clickCount is the index of the shown vehicle. At x 0 it resets to 1, so the
                 // first step from the start always targets -30.
-                if (hit.transform.name == "nxt" && clickCount < 5)
+                if (hit.transform.name == "nxt" && clickCount < totalBikes - 1)
                 {
                     clickCount++;
                     if (Bikes.transform.position.x == 0)
@@ -64,12 +64,11 @@ public class SelectCar : MonoBehaviour
                         
                     }
                 }
-                if (hit.transform.name == "prev")
+                if (hit.transform.name == "prev" && clickCount > 0)
                 {
 
-                    // At x 0 nothing moves and the count stays. At count 0 the target is absolute
-                    // (x 0). Otherwise the row steps 30 right of where it is now, which may be
-                    // mid-tween.
+                    // At x 0 nothing moves and the count stays. Otherwise the target is absolute, as
+                    // for next: clickCount 2 moves the row to x -60, even mid-tween.
                     if (Bikes.transform.position.x != 0)
                     {
                         clickCount--;
@@ -79,7 +78,7 @@ public class SelectCar : MonoBehaviour
                         }
                         else
                         {
-                            iTween.MoveTo(Bikes, iTween.Hash("x", Bikes.transform.position.x + increase, "time", 0.1));
+                            iTween.MoveTo(Bikes, iTween.Hash("x", clickCount * -increase, "time", 0.1));
                         }
                     }
                     else
@@ -157,7 +156,7 @@ public class SelectCar : MonoBehaviour
                     }
                     else
                     {
-                        iTween.MoveTo(Bikes, iTween.Hash("x", Bikes.transform.position.x + increase, "time", .5f));
+                        iTween.MoveTo(Bikes, iTween.Hash("x", clickCount * -increase, "time", .5f));
                     }
                 }
                 else

@@ -56,9 +56,12 @@ public class ChoiceTests : GameTest
 		}
 		Run("tap 180 290", "frames 40");
 		Assert.Equal(-90, row.position.x, 3);
+		// A second prev while the row still moves lands on the grid too.
+		Run("tap 180 290", "tap 180 290", "frames 40");
+		Assert.Equal(-30, row.position.x, 3);
 		Run("click PlayButton", "frames 2");
 		Assert.Equal("LEVEL4", Application.loadedLevelName);
-		Assert.NotNull(GameObject.Find("truck4(Clone)"));
+		Assert.NotNull(GameObject.Find("truck2(Clone)"));
 	}
 
 	[Fact]
