@@ -77,7 +77,7 @@ public class newsmoothfollow : MonoBehaviour {
 		smooth1=6.0f;
 		
 		if(JControlledCar.HelpPop){
-			iTween.FadeTo(JControlledCar.HelpPop.gameObject,iTween.Hash("alpha",1,"time",1,"delay",0.2,"easetype','easeincubic"));
+			iTween.FadeTo(JControlledCar.HelpPop.gameObject,iTween.Hash("alpha",1,"time",1,"delay",0.2,"easetype","easeincubic"));
 		StartCoroutine(waitToRemoveHelp());
 		}
 	}
@@ -87,7 +87,7 @@ public class newsmoothfollow : MonoBehaviour {
 		
 		yield return new WaitForSeconds(5.0f);
 		// Fades the popup out over 1 s, five seconds after it appeared.
-		iTween.FadeTo(JControlledCar.HelpPop.gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.2,"easetype','easeincubic"));
+		iTween.FadeTo(JControlledCar.HelpPop.gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.2,"easetype","easeincubic"));
 		
 	}
 	
