@@ -51,9 +51,9 @@ public class multi : MonoBehaviour
                 if (GetComponent<GUITexture>().GetScreenRect().Contains(touch.position))
                 {
 
-                    // Reads touch 0 whichever touch began. y is flipped because touch origin is
-                    // bottom-left and GUI origin is top-left.
-                    Vector2 guiTouch = Input.GetTouch(0).position;
+                    // Reads the touch that began. y is flipped because touch origin is bottom-left
+                    // and GUI origin is top-left.
+                    Vector2 guiTouch = touch.position;
                     guiTouch.y = Screen.height - guiTouch.y;
                     Vector2 offset = guiTouch - pivot;
 
@@ -121,7 +121,7 @@ public class multi : MonoBehaviour
 
                 if (Physics.Raycast(rayOfTouch, out hitInfoTouch))
                 {
-                    if (GameObject.Find("Drive"))
+                    if (hitInfoTouch.collider.name == "Drive")
                     {
 
 

@@ -65,5 +65,10 @@ public class ControlsTests : GameTest
 		Assert.NotEqual(0, multi.angle);
 		Run("touch 100 400 Ended");
 		Assert.Equal(0.1f, multi.angle);
+
+		// A second finger on the wheel turns it from where that finger began.
+		Input.touches = new[] { new Touch { position = new Vector2(900, 100), phase = TouchPhase.Moved }, new Touch { position = new Vector2(200, 400), phase = TouchPhase.Began } };
+		Run("frames 1", "touch 200 400 Moved");
+		Assert.Equal(0.1f, multi.angle, 3);
 	}
 }
