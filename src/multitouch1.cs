@@ -13,7 +13,8 @@ public class multitouch1 : MonoBehaviour {
 	private int BTouchCount;
 	public Vector2 size = new Vector2(128,128);
 	private Vector2 pos = new Vector2(0,0);
-	private bool Released=false;
+	private bool Released=false;	// no touch or click was on the gear button last frame
+	private bool gearHeld;
 	public static bool accelG = false ;
  	public static  bool deAccelG  = false;
 	public static  bool gearG = false;
@@ -42,18 +43,19 @@ public class multitouch1 : MonoBehaviour {
 			deAccelG = true;
 			print("deaccelaration");
 		} 
-		// Gear toggles once per call for every frame the button is held, so a held press flips it
-		// repeatedly.
+		// Gear toggles once per press: on the first touch or click on it after a frame with none.
 		if (Ggear.GetScreenRect().Contains(position))
 		{
-			if (gearG == false)
+			if (gearG == false && Released)
 			{
 				gearG = true;
 			}
-			else if (gearG)
+			else if (gearG && Released)
 			{
 				gearG = false;
 			}
+			Released = false;
+			gearHeld = true;
 		}
 
 		// steer bike
@@ -114,6 +116,8 @@ public class multitouch1 : MonoBehaviour {
 		// Acceleration Controll for Button
 		accelG = false;
 		deAccelG = false;
+		Released = !gearHeld;
+		gearHeld = false;
 
 		Input.multiTouchEnabled = true;
 		for (int i = 0; i < Input.touchCount; i++) {

@@ -49,7 +49,14 @@ public class ControlsTests : GameTest
 		Assert.True(multitouch1.deAccelG);
 		Run("touch 660 100 Began");
 		Assert.True(multitouch1.gearG);
-		Run("hold DownArrow");
+		// One press flips the gear once, with a touch and a click on it together, however long it is held.
+		Run("mouse 660 100");
+		Input.touches = new[] { new Touch { position = new Vector2(660, 100), phase = TouchPhase.Began } };
+		Run("hold Mouse0");
+		Assert.False(multitouch1.gearG);
+		Run("frames 1");
+		Assert.False(multitouch1.gearG);
+		Run("release Mouse0", "hold DownArrow");
 		Assert.True(multitouch1.deAccelG);
 	}
 
