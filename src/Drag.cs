@@ -27,7 +27,7 @@ public class Drag : MonoBehaviour {
 		
 		// Keeps the object's screen depth so dragging stays at that camera distance.
 		point=Camera.main.WorldToScreenPoint(gameObject.transform.position);
-		offsetval=gameObject.transform.position - Camera.main.WorldToScreenPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z));
+		offsetval=gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z));
 		
 	
 	}
@@ -36,7 +36,7 @@ public class Drag : MonoBehaviour {
 		Vector3 drag=(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z));
 		
 		Vector3 cor=Camera.main.ScreenToWorldPoint(drag);
-		gameObject.transform.position=cor;
+		gameObject.transform.position=cor+offsetval;
 	
 	}
 	void OnCollisionEnter (Collision col1)

@@ -194,7 +194,8 @@ public class DrivingTests : GameTest
 	{
 		StartLevel();
 		Run("mouse 100 200", "send load OnMouseDown", "mouse 300 400", "send load OnMouseDrag");
-		Assert.Equal(new Vector3(300, 400, 0), Host.Find("load").transform.position);
+		// It moves with the mouse, held where it was grabbed.
+		Assert.Equal(new Vector3(200, 200, 0), Host.Find("load").transform.position);
 		Run("hit load platform");
 		Assert.False(Drag.ishit);
 		StartLevel();
