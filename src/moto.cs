@@ -92,7 +92,7 @@ public class moto : MonoBehaviour {
 
         // rpm × 6 gives degrees per second (360/60); 100 rpm turns 600° per second. It is added
         // after use, so the mesh is one step behind.
-        RotVal1 += WheelF.rpm * (6) * Time.deltaTime;
+        RotVal1 += WheelF.rpm * 6 * Time.deltaTime;
 
         // Ground the vehicle
         WheelHit CorrespondingGroundHit;
@@ -113,7 +113,7 @@ public class moto : MonoBehaviour {
 
         WRmesh.transform.rotation = WheelR.transform.rotation *  Quaternion.Euler(RotVal2, WheelR.steerAngle, 0);
 
-        RotVal2 += WheelR.rpm * (6) * Time.deltaTime;
+        RotVal2 += WheelR.rpm * 6 * Time.deltaTime;
 
         // Ground the vehicle
         WheelHit CorrespondingGroundHit2;

@@ -79,8 +79,7 @@ public class multi : MonoBehaviour
             {
 
                 // On release the angle becomes 0.1 degrees and rotation stops.
-                float mang = 0.1f;
-                angle = mang;
+                angle = 0.1f;
                 rotating = false;
 
             }

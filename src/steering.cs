@@ -54,8 +54,7 @@ public class steering : MonoBehaviour {
 		}
 		else if (Input.GetMouseButtonUp(0)) {
 			 // On release the wheel snaps back to almost zero instead of easing.
-			 var temp = 0.1f;
-			angle = temp ;
+			angle = 0.1f;
 			rotating = false;
 		}
 
