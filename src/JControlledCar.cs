@@ -130,47 +130,47 @@ public class JControlledCar : JCar
 			haloR.SetActive(false);
 		}
 		
-		float _vey = 0.0f;
-		float _hey = 0.0f;
-		// Without throttle, _hey stays 0 and drag is left unchanged.
+		float steer = 0.0f;
+		float throttle = 0.0f;
+		// Unless accelerating, throttle stays 0 and drag is left unchanged.
 		if(isaccelarate)
 		{
 			if (isreverse)
 			{
-				_hey= 2.5f;
+				throttle= 2.5f;
 				/*reverse*/
 				GetComponent<Rigidbody>().drag = 0.5f;
 			}
 			else
 			{
 				GetComponent<Rigidbody>().drag = 0.5f;
-				_hey = -3.0f;
+				throttle = -3.0f;
 			}
 		}
 		
-		_vey= -(Mathf.Clamp(steeringangle, -100f, 100f)/(70f));
+		steer= -(Mathf.Clamp(steeringangle, -100f, 100f)/70f);
 		// The keyboard axis replaces the clamped touch steering whenever checkForActive is null or
 		// active.
 		if (checkForActive == null || checkForActive.active)
-		{ _vey =Input.GetAxis("Horizontal");}
+		{ steer =Input.GetAxis("Horizontal");}
 		if(automatic)
 		{
         // Only the first matching rule shifts, so at most one gear change happens per physics
         // step.
-        if (CurrentGear == 1 && _hey < 0)  
+        if (CurrentGear == 1 && throttle < 0)  
             ShiftDown();
-        else if (CurrentGear == 0 && _hey > 0)  
+        else if (CurrentGear == 0 && throttle > 0)  
             ShiftUp();
-        else if (MotorRPM > shiftUpRPM && _hey > 0)  
+        else if (MotorRPM > shiftUpRPM && throttle > 0)  
             ShiftUp();
         else if (MotorRPM < shiftDownRPM && CurrentGear > 1)  {
             ShiftDown();
         }
 		// In gear 0 the throttle sign is inverted before it reaches HandleMotor.
-		if (CurrentGear == 0) _hey*=-1;
+		if (CurrentGear == 0) throttle*=-1;
 		}
 		
-		HandleMotor(_vey, _hey, isbrake);
+		HandleMotor(steer, throttle, isbrake);
 		if (showStart)
 		{
 			GetComponent<Rigidbody>().isKinematic = true;	
