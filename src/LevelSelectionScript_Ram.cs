@@ -67,9 +67,9 @@ public class LevelSelectionScript_Ram : MonoBehaviour {
             level_unlock[i].transform.localScale = new Vector3(0, 0, 1); 
             level_lock[i].transform.localScale = new Vector3(0, 0, 1);
             // Stagger: level 2 at 0.6 s up to level 10 at 1.4 s.
-            float num = 0.5f + i * 0.1f;
-            iTween.ScaleTo(level_unlock[i], iTween.Hash("x", 1, "y", 1, "time", 0.5f, "easeType", "easeOutBack", "delay", num));
-            iTween.ScaleTo(level_lock[i], iTween.Hash("x", 1, "y", 1, "time", 0.5f, "easeType", "easeOutBack", "delay", num));
+            float delay = 0.5f + i * 0.1f;
+            iTween.ScaleTo(level_unlock[i], iTween.Hash("x", 1, "y", 1, "time", 0.5f, "easeType", "easeOutBack", "delay", delay));
+            iTween.ScaleTo(level_lock[i], iTween.Hash("x", 1, "y", 1, "time", 0.5f, "easeType", "easeOutBack", "delay", delay));
         }
         Debug.Log(MenuScript_Ram.mc_unlocks);
     }
